@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class newGame : MonoBehaviour
+{
+    /// <summary>
+    /// Loads "new game" without touching the saved GameStatus.
+    /// </summary>
+    public void NewGameSahnesi()
+    {
+        SceneManager.LoadScene("new game");
+    }
+
+}
