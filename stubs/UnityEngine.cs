@@ -221,8 +221,8 @@ namespace UnityEngine
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
-            Collider2D under = Physics2D.Raycast(Input.mousePosition, Vector2.zero).collider;
-            if (Input.down && under != null)
+            Collider2D under = Input.down ? Physics2D.Raycast(Input.mousePosition, Vector2.zero).collider : null;
+            if (under != null)
             {
                 foreach (MonoBehaviour behaviour in under.gameObject.components.OfType<MonoBehaviour>())
                 {
