@@ -131,8 +131,8 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
             // A collider is a unit square around its object's position.
-            GameObject under = Engine.objects.FirstOrDefault(o => o.GetComponent<Collider2D>() != null && Math.Abs(origin.x - o.position.x) <= 0.5f && Math.Abs(origin.y - o.position.y) <= 0.5f);
-            return new RaycastHit2D { collider = under?.GetComponent<Collider2D>() };
+            Collider2D under = Engine.objects.Select(o => o.GetComponent<Collider2D>()).FirstOrDefault(c => c != null && Math.Abs(origin.x - c.gameObject.position.x) <= 0.5f && Math.Abs(origin.y - c.gameObject.position.y) <= 0.5f);
+            return new RaycastHit2D { collider = under };
         }
     }
 
