@@ -19,7 +19,7 @@ public class toolcontrol : MonoBehaviour
            Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
            mousePos.z = 0;
 
-           if(paintgm.toolType == "ereaser"  )
+           if(paintgm.toolType == "ereaser" && gameObject.name == "ereaser")
            {
                GameObject newErease = Instantiate(ereaserPrefab, mousePos, Quaternion.identity);
                newErease.GetComponent<SpriteRenderer>().color = currentColor;

@@ -147,8 +147,8 @@ public class GameTests
     }
 
     [Fact]
-    public void EraserLaysOneWhiteCopyFromEachToolObject()
+    public void EraserLaysOneWhiteCopyAtThePointer()
     {
-        Assert.Equal(4, Count(Play("6 8", "", "3 2"), "ereaser (3, 2, 0) RGBA(1, 1, 1, 1)"));
+        Assert.Equal(1, Count(Play("6 8", "", "3 2"), "ereaser (3, 2, 0) RGBA(1, 1, 1, 1)"));
     }
 }
