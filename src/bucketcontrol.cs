@@ -28,7 +28,7 @@ public class bucketcontrol : MonoBehaviour
             // check for touch to other bucket
             if (Input.GetMouseButton(0) )
             {
-                RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                 // Holding over a ColorObject swatch recolours the panel prefab asset itself and
                 // stores that colour, even when bucket is not the tool.
                 if (hit.collider != null && hit.collider.tag == "ColorObject")

@@ -26,7 +26,7 @@ public class pencontrol : MonoBehaviour
         // clicks with other tools leave the pen colour alone.
         if (Input.GetMouseButtonDown(0))
         {
-            RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 
             if (hit.collider != null && paintgm.toolType == "pen" && hit.collider.tag == "ColorObject")
             {

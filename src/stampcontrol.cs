@@ -28,7 +28,7 @@ public class stampcontrol : MonoBehaviour
         // ColorObject touched retints the stamp.
         if (Input.GetMouseButton (0))
         {
-            RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
             if (hit.collider != null && hit.collider.tag == "ColorObject")
             {
                 currentColor = hit.collider.GetComponent<SpriteRenderer>().color;
